@@ -828,7 +828,10 @@ namespace DailyNote
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             String helpFile = "dailyNoteHelp.rtf";
-            System.Diagnostics.Process.Start(helpFile);
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                System.Diagnostics.Process.Start("xdg-open", helpFile);
+            else
+                System.Diagnostics.Process.Start(helpFile);
         }
 
         /// <summary>
