@@ -23,6 +23,7 @@ namespace DailyNote.Tests
             Directory.CreateDirectory(Folder);
             if (withDatabase)
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "notedata.db3"), Path.Combine(Folder, "notedata.db3"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dailyNoteHelp.rtf"), Path.Combine(Folder, "dailyNoteHelp.rtf"));
             Environment.CurrentDirectory = Folder;
         }
 
@@ -58,27 +59,46 @@ namespace DailyNote.Tests
             }
         }
 
+        /// <summary>Does the action, handing each form of that type it opens to the handler.</summary>
+        public void OnDialog(string typeName, Action<Form> handle, Action action)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms)
+                    if (dialog.GetType().Name == typeName && dialog.Visible)
+                    {
+                        handle(dialog);
+                        return;
+                    }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
         /// <summary>Does the action, answering each message box it shows with the button of that text; returns their messages.</summary>
         public string Answer(string button, Action action)
         {
             string messages = "";
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
+            OnDialog("MessageBoxForm", box =>
             {
-                foreach (Form box in Application.OpenForms)
-                {
-                    if (box.GetType().Name != "MessageBoxForm")
-                        continue;
-                    messages += box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box) + "\n";
-                    foreach (Control c in box.Controls)
-                        if (c is Button && c.Text == button)
-                            ((Button)c).PerformClick();
-                    return;
-                }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
+                messages += box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box) + "\n";
+                Click(box, button);
+            }, action);
             return messages;
+        }
+
+        public static void Click(Control parent, string buttonText)
+        {
+            foreach (Control c in parent.Controls)
+                if (c is Button && c.Text == buttonText)
+                    ((Button)c).PerformClick();
+        }
+
+        /// <summary>Raises KeyDown on the control as a key press there would.</summary>
+        public static void Press(Control control, Keys keys)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(keys) });
         }
 
         public void Dispose()
