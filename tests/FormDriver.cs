@@ -10,7 +10,7 @@ using Xunit;
 namespace DailyNote.Tests
 {
     /// <summary>
-    /// Runs the main form in a fresh working folder holding a copy of the shipped notedata.db3.
+    /// Runs the main form in a fresh working folder holding copies of the shipped notedata.db3 and dailyNoteHelp.rtf.
     /// </summary>
     public class FormDriver : IDisposable
     {
