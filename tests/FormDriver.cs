@@ -27,12 +27,11 @@ namespace DailyNote.Tests
             Environment.CurrentDirectory = Folder;
         }
 
-        public start Open()
+        public void Open()
         {
             Form = new start();
             Form.Show();
             Application.DoEvents();
-            return Form;
         }
 
         public T Find<T>(string name) where T : Control
