@@ -681,7 +681,7 @@ namespace DailyNote
                 String[] textSearchSplit=null;
                 string op = "and";
                 int i;
-                string note;
+                string dateText;
                 //筛选搜索关键词中的逻辑词
 
                 if (textSearch.Contains("&&"))
@@ -790,8 +790,8 @@ namespace DailyNote
 
                 while (sqlReader.Read())
                 {
-                    note = sqlReader["year"].ToString() + "年" + sqlReader["month"].ToString() + "月" + sqlReader["day"] + "日";
-                    TreeNode newNode = new TreeNode(note);
+                    dateText = sqlReader["year"].ToString() + "年" + sqlReader["month"].ToString() + "月" + sqlReader["day"] + "日";
+                    TreeNode newNode = new TreeNode(dateText);
 
                     nodeTag.year = Convert.ToInt32(sqlReader["year"]);
                     nodeTag.month = Convert.ToInt32(sqlReader["month"]);
