@@ -777,7 +777,6 @@ namespace DailyNote
                 treeViewDay.BeginUpdate();
                 treeViewDay.Nodes.Clear();
                 TreeNode myNode = new TreeNode(searchTopNodeText);
-                myNode.ImageIndex = 0;
 
                 nodeTag.year = 0;
                 nodeTag.month = 0;
