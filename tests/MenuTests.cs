@@ -7,7 +7,7 @@ using Xunit;
 
 namespace DailyNote.Tests
 {
-    public class MenuJobsTests
+    public class MenuTests
     {
         static ToolStripMenuItem MenuItem(FormDriver app, string name)
         {

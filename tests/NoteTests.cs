@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DailyNote.Tests
 {
-    public class NoteJobsTests
+    public class NoteTests
     {
         static void Store(FormDriver app, int year, int month, int day, string note)
         {
